@@ -76,6 +76,10 @@ namespace UnityEngine {
 			return components.FirstOrDefault(type.IsInstanceOfType);
 		}
 
+		public Component[] GetComponents(Type type) {
+			return components.Where(type.IsInstanceOfType).ToArray();
+		}
+
 		/// <summary>Calls the named method, whatever its access, on each component of this object.</summary>
 		public void SendMessage(string methodName) {
 			bool received = false;
