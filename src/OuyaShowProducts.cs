@@ -3,14 +3,15 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Listens for OUYA store callbacks. Only the receipt list is acted on, by setting the PlayerPrefs
-/// key "purchased" to 1.
+/// Listens for OUYA store callbacks. A receipt list holding the unlock sets the PlayerPrefs key
+/// "purchased" to 1; a purchase that succeeds asks for the receipt list again.
 /// </summary>
 public class OuyaShowProducts : MonoBehaviour, OuyaSDK.IFetchGamerInfoListener, OuyaSDK.IGetProductsListener, OuyaSDK.IPurchaseListener, OuyaSDK.IGetReceiptsListener, OuyaSDK.IPauseListener, OuyaSDK.IResumeListener  {
 	
 	public List<OuyaSDK.Purchasable> purchasables;
 
 	public bool iAPDone = false;
+	public const string unlockIdentifier = "GuitarShooterTutorUnlock";
 	// Use this for initialization
 	public OuyaShowProducts()
 	{
@@ -61,7 +62,13 @@ public class OuyaShowProducts : MonoBehaviour, OuyaSDK.IFetchGamerInfoListener, 
 	
 	
 	
+	// Sent by pickerScript's buy row.
+	public void BuyFullGame() {
+		OuyaSDK.requestPurchase(unlockIdentifier);
+	}
+	
 	public void OuyaPurchaseOnSuccess(OuyaSDK.Product product) {
+		OuyaSDK.requestReceiptList();
 	}
 	
 	public void OuyaPurchaseOnFailure( int errorCode, String errorMessage ) {
@@ -80,7 +87,7 @@ public class OuyaShowProducts : MonoBehaviour, OuyaSDK.IFetchGamerInfoListener, 
 		{
 			// Only ever writes 1. A receipt list without this identifier leaves any earlier value
 			// as it was.
-			if(rec.identifier == "GuitarShooterTutorUnlock"){
+			if(rec.identifier == unlockIdentifier){
 				PlayerPrefs.SetInt("purchased",1);
 			}
 		}

@@ -11,5 +11,7 @@ public class gameScreenManager : MonoBehaviour {
 	
 	void Update () {
 		OuyaInput.UpdateControllers ();
+		if (OuyaInput.GetButtonDown (OuyaButton.MENU, OuyaPlayer.player1) || Input.GetKeyDown ("escape"))
+			GameObject.Find ("Menu").SendMessage ("TogglePause");
 	}
 }

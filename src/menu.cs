@@ -82,11 +82,6 @@ public class menu : MonoBehaviour {
 	//updating score for use by progression variable
 	GameObject persistent = GameObject.Find("persistent");
 	persistentScript pScript = persistent.GetComponent(typeof(persistentScript)) as persistentScript;
-	pScript.player1Ready = false;
-	pScript.player1Score = 0;
-	pScript.progression = 0;
-	pScript.stage = 0;
-	pScript.difficulty = 0;
 	//set to same as progression to overwrite the personal high score for the session
 	if(pScript.progression == 0){
 		PlayerPrefs.SetInt("player1HighScore0", pScript.player1HighScore);
@@ -113,6 +108,11 @@ public class menu : MonoBehaviour {
 		PlayerPrefs.SetInt("player1HighScore7", pScript.player1HighScore);
 	}
 	PlayerPrefs.Save();
+	pScript.player1Ready = false;
+	pScript.player1Score = 0;
+	pScript.progression = 0;
+	pScript.stage = 0;
+	pScript.difficulty = 0;
 	}
 
 	void OnGUI () {

@@ -51,6 +51,7 @@ public class OuyaSDK {
 	static readonly List<IPurchaseListener> purchaseListeners = new List<IPurchaseListener>();
 	static readonly List<IGetReceiptsListener> receiptsListeners = new List<IGetReceiptsListener>();
 	static readonly List<Receipt> receipts = new List<Receipt>();
+	static string paidFor;
 
 	public static void registerFetchGamerInfoListener(IFetchGamerInfoListener listener) { gamerInfoListeners.Add(listener); }
 	public static void unregisterFetchGamerInfoListener(IFetchGamerInfoListener listener) { gamerInfoListeners.Remove(listener); }
@@ -77,7 +78,28 @@ public class OuyaSDK {
 			listener.OuyaGetProductsOnSuccess(purchasables.ConvertAll(purchasable => new Product()));
 	}
 
+	/// <summary>
+	/// Fails unless a test recorded that the gamer paid for this identifier; then the store keeps a
+	/// receipt for it and answers success.
+	/// </summary>
+	public static void requestPurchase(string identifier) {
+		bool paid = identifier == paidFor;
+		if (paid)
+			receipts.Add(new Receipt { identifier = identifier });
+		foreach (IPurchaseListener listener in purchaseListeners.ToArray())
+			if (paid)
+				listener.OuyaPurchaseOnSuccess(new Product());
+			else
+				listener.OuyaPurchaseOnFailure(1, "Not paid");
+	}
+
+	/// <summary>Test side: the gamer pays for the next purchase of this identifier.</summary>
+	public static void recordPaidPurchase(string identifier) {
+		paidFor = identifier;
+	}
+
 	internal static void Reset() {
+		paidFor = null;
 		receipts.Clear();
 	}
 }
