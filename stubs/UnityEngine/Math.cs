@@ -103,8 +103,7 @@ namespace UnityEngine {
 		}
 
 		static float Wrap(float radians) {
-			float angle = radians * degrees % 360;
-			return angle < 0 ? angle + 360 : angle;
+			return (radians * degrees % 360 + 360) % 360;
 		}
 	}
 
