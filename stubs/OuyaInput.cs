@@ -9,7 +9,7 @@ using UnityEngine;
 public enum OuyaPlayer { player01 = 1, player1 = player01, player02 = 2 }
 
 public enum OuyaButton {
-	O, A, U, Y, L1, R1, THUMBL, THUMBR, DPAD_CENTER, MENU, DPAD_UP, DPAD_DOWN, DPAD_LEFT, DPAD_RIGHT, L2, R2,
+	O, A, U, Y, L1, R1, THUMBL, THUMBR, DPAD_CENTER, MENU, DPAD_UP, DPAD_DOWN, DPAD_LEFT, DPAD_RIGHT, R2,
 	B = A, X = U, LB = L1, RB = R1, LS = THUMBL, RS = THUMBR, DU = DPAD_UP, DD = DPAD_DOWN, DL = DPAD_LEFT, DR = DPAD_RIGHT
 }
 
@@ -117,7 +117,6 @@ public static class OuyaInput {
 			case OuyaButton.DPAD_DOWN: return InputName(OuyaAxis.DPAD_Y, player);
 			case OuyaButton.DPAD_LEFT:
 			case OuyaButton.DPAD_RIGHT: return InputName(OuyaAxis.DPAD_X, player);
-			case OuyaButton.L2: return InputName(OuyaAxis.L2, player);
 			case OuyaButton.R2: return InputName(OuyaAxis.R2, player);
 			default: return "joystick " + (int)player + " button " + (int)button;
 		}

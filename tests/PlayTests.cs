@@ -51,6 +51,8 @@ public class PlayTests : Play {
 			for (int i = 0; i < 300; i++) {
 				asteroid.NewPosition();
 				dealt.Add(asteroid.chord.Trim());
+				if (asteroid.chord == "Am")
+					Assert.Equal(0.125f, asteroid.tabs.renderer.material.mainTextureOffset.x);
 			}
 			Assert.Equal(set.Split(' ').OrderBy(c => c), dealt.OrderBy(c => c));
 		}
