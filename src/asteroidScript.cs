@@ -665,9 +665,10 @@ public class asteroidScript : MonoBehaviour {
 		
 		textChord.text = chord;
 		textNextChord.text = nextChord;
-		// The material is reassigned before setting the offset. A chord with no entry below keeps
-		// the default offset.
+		// The material is reassigned before setting the offset, which gives a fresh copy, so its
+		// scale is set again. A chord with no entry below keeps the default offset.
 		tabs.renderer.material = myMaterial1;
+		tabs.renderer.material.SetTextureScale("_MainTex", new Vector2(0.125f, 0.25f));
 		if(chord == "Em") tabs.renderer.material.SetTextureOffset("_MainTex", new Vector2(0, 0.75f));
 		if(chord == "Am") tabs.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.125f, 0.75f));
 		if(chord == " G") tabs.renderer.material.SetTextureOffset("_MainTex", new Vector2(0.25f, 0.75f));

@@ -53,6 +53,7 @@ public class PlayTests : Play {
 				dealt.Add(asteroid.chord.Trim());
 				if (asteroid.chord == "Am")
 					Assert.Equal(0.125f, asteroid.tabs.renderer.material.mainTextureOffset.x);
+				Assert.Equal(new Vector2(0.125f, 0.25f), asteroid.tabs.renderer.material.mainTextureScale);
 			}
 			Assert.Equal(set.Split(' ').OrderBy(c => c), dealt.OrderBy(c => c));
 		}

@@ -20,10 +20,32 @@ namespace UnityEngine {
 		public void SetTextureScale(string propertyName, Vector2 scale) {
 			mainTextureScale = scale;
 		}
+
+		internal Material Copy() {
+			return (Material)MemberwiseClone();
+		}
 	}
 
+	/// <summary>
+	/// As in Unity, material read after one is set is a copy of it for this renderer alone, made on
+	/// the first read.
+	/// </summary>
 	public class Renderer : Component {
-		public Material material;
+		Material current;
+		bool own;
+
+		public Material material {
+			get {
+				if (!own && current != null)
+					current = current.Copy();
+				own = true;
+				return current;
+			}
+			set {
+				current = value;
+				own = false;
+			}
+		}
 	}
 
 	/// <summary>Keeps what is set and records the forces added; moves nothing.</summary>
