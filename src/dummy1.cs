@@ -22,13 +22,7 @@ public class dummy1 : MonoBehaviour
 	public float steer;
 	public float motor;
 	public float brake;
-	/// <summary>
-	/// Time.deltaTime * timeFactor is 1 at 60 frames per second, so torque and steer angle scale
-	/// with frame time. At 30 fps, full steer gives 30 * 1 * (1/30) * 60 = 60 degrees instead of
-	/// 30.
-	/// </summary>
-	private int timeFactor  = 60;
-	public float maxSpeed = 0.01f;
+	public float maxSpeed = 7.0f;
 	public float currentSpeed;
 	
 	// make sure to set the appropriate axis and button codes
@@ -64,18 +58,18 @@ public class dummy1 : MonoBehaviour
 		// This is world-space velocity along Z, not speed along the car's heading.
 		currentSpeed = rigidbody.velocity.z;
 		
-		backLeftWheelCollider.motorTorque = 	motorMax * motor * Time.deltaTime * timeFactor;
-		backRightWheelCollider.motorTorque = 	motorMax * motor * Time.deltaTime * timeFactor;	
-		frontLeftWheelCollider.motorTorque = 	motorMax * motor * Time.deltaTime * timeFactor;
-		frontRightWheelCollider.motorTorque = 	motorMax * motor * Time.deltaTime * timeFactor;
+		backLeftWheelCollider.motorTorque = 	motorMax * motor;
+		backRightWheelCollider.motorTorque = 	motorMax * motor;	
+		frontLeftWheelCollider.motorTorque = 	motorMax * motor;
+		frontRightWheelCollider.motorTorque = 	motorMax * motor;
 		
-		backLeftWheelCollider.brakeTorque =	brakeMax * brake * Time.deltaTime * timeFactor;	
-		backRightWheelCollider.brakeTorque =	brakeMax * brake * Time.deltaTime * timeFactor;
-		frontLeftWheelCollider.brakeTorque =	brakeMax * brake * Time.deltaTime * timeFactor;
-		frontRightWheelCollider.brakeTorque =	brakeMax * brake * Time.deltaTime * timeFactor;	
+		backLeftWheelCollider.brakeTorque =	brakeMax * brake;	
+		backRightWheelCollider.brakeTorque =	brakeMax * brake;
+		frontLeftWheelCollider.brakeTorque =	brakeMax * brake;
+		frontRightWheelCollider.brakeTorque =	brakeMax * brake;	
 
-		frontLeftWheelCollider.steerAngle = 	steerMax * steer * Time.deltaTime * timeFactor;
-		frontRightWheelCollider.steerAngle = 	steerMax * steer * Time.deltaTime * timeFactor;
+		frontLeftWheelCollider.steerAngle = 	steerMax * steer;
+		frontRightWheelCollider.steerAngle = 	steerMax * steer;
 		
 	
 		//car doesn't flip over
@@ -112,7 +106,7 @@ public class dummy1 : MonoBehaviour
 	
 	void OnGUI()
 	{
-		GUI.Label(new Rect(10,10,30,70), "motor " + motor);
+		GUI.Label(new Rect(10,10,70,30), "motor " + motor);
 	}
 	
 	

@@ -13,10 +13,13 @@ public class CarTests : Play {
 	public void OAndADriveAndBrakeTheStickSteersAndYPutsTheCarBack() {
 		dummy1 car = Car();
 		Do("hold O", "hold A", "axis LS_X 0.5", "wait 0.1");
-		Assert.Equal(60, car.backLeftWheelCollider.motorTorque, 2);
-		Assert.Equal(60, car.frontRightWheelCollider.motorTorque, 2);
-		Assert.Equal(200, car.backRightWheelCollider.brakeTorque, 2);
-		Assert.Equal(30, car.frontLeftWheelCollider.steerAngle, 2);
+		Assert.Equal(30, car.backLeftWheelCollider.motorTorque, 2);
+		Assert.Equal(30, car.frontRightWheelCollider.motorTorque, 2);
+		Assert.Equal(100, car.backRightWheelCollider.brakeTorque, 2);
+		Assert.Equal(15, car.frontLeftWheelCollider.steerAngle, 2);
+		Engine.RunFrame(Game.frame / 2);
+		Assert.Equal(30, car.backLeftWheelCollider.motorTorque, 2);
+		Assert.Equal(15, car.frontLeftWheelCollider.steerAngle, 2);
 		Assert.Equal(0, car.backLeftWheelCollider.steerAngle);
 		car.transform.position = new Vector3(5, 1, 5);
 		car.transform.eulerAngles = new Vector3(0, 10, 0);
