@@ -5,7 +5,7 @@ public class pickerScript : MonoBehaviour {
 	public int x;
 	public int y;
 	public OuyaPlayer player = OuyaPlayer.player1;
-	int clickTimer = -1;
+	float clickTimer = -1;
 
 	public GameObject go;
 	public persistentScript pScript;
@@ -101,7 +101,7 @@ public class pickerScript : MonoBehaviour {
 						SetPositionX(transform, 43.12f);
 					}
 				} 
-				clickTimer = (int)Time.time;
+				clickTimer = Time.time;
 			}
 			if(OuyaInput.GetButtonDown(OuyaButton.DL, player) || (OuyaInput.GetAxis(OuyaAxis.LX, player) < -0.1f))
 			{
@@ -130,7 +130,7 @@ public class pickerScript : MonoBehaviour {
 						SetPositionX(transform, -20.6f);
 					}
 				}
-				clickTimer = (int)Time.time;
+				clickTimer = Time.time;
 			}
 			if(OuyaInput.GetButtonDown(OuyaButton.DU, player) || (OuyaInput.GetAxis(OuyaAxis.LY, player) < -0.1f))
 			{
@@ -146,7 +146,7 @@ public class pickerScript : MonoBehaviour {
 					SetPositionY(transform, -20.93579f);
 					SetPositionX(transform, -20.6f);
 				}
-				clickTimer = (int)Time.time;
+				clickTimer = Time.time;
 			}
 			if(OuyaInput.GetButtonDown(OuyaButton.DD, player) || (OuyaInput.GetAxis(OuyaAxis.LY, player) > 0.1f))
 			{
@@ -170,7 +170,7 @@ public class pickerScript : MonoBehaviour {
 						SetPositionY(transform, 18.34f);
 					}
 				}
-				clickTimer = (int)Time.time;
+				clickTimer = Time.time;
 			}
 		}
 		

@@ -33,6 +33,10 @@ public class PickerTests : Play {
 			Do("DPAD_LEFT");
 		Assert.Equal(0, Persistent.progression);
 		Assert.False(locked.active);
+
+		// The stick steps at 1.87 s, and not again at 2 s.
+		Do("wait 0.5", "axis LS_X 1", "wait 0.5", "axis LS_X 0", "wait 0.1");
+		Assert.Equal(1, Persistent.progression);
 	}
 
 	[Fact]
