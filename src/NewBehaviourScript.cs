@@ -75,7 +75,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		if(p1A)
 			GUI.Label(new Rect(10,130,30,30), "p1A" );		
 			
-		GUI.Label(new Rect(10,130,110,30), "Player1X " + player1X);
+		GUI.Label(new Rect(10,170,110,30), "Player1X " + player1X);
 	}
 	
 	
