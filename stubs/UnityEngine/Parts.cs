@@ -27,8 +27,8 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// As in Unity, material read after one is set is a copy of it for this renderer alone, made on
-	/// the first read.
+	/// As in Unity, the first read of material after one is set gives this renderer a copy of its
+	/// own.
 	/// </summary>
 	public class Renderer : Component {
 		Material current;
