@@ -171,9 +171,8 @@ public class asteroidScript : MonoBehaviour {
 		
 		// While paused, the pad steers the menu and the asteroid freezes, because Translate is
 		// skipped.
-		bool t = true;
 		// am i paused?
-		if(myMenu.paused == t)
+		if(myMenu.paused)
 		MenuStuff();
 		else{
 		
@@ -744,7 +743,7 @@ public class asteroidScript : MonoBehaviour {
 			buttonPressed = true;
 			
 		if (Input.GetKeyDown ("space")) 
-			(buttonPressed) = true;
+			buttonPressed = true;
 				
 		}
 	
