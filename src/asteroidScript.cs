@@ -270,21 +270,21 @@ public class asteroidScript : MonoBehaviour {
 				nextChordZ = Random.Range(-73, 56);
 			break;}
 		
-		int _x = nextChordX;
+		int labelX = nextChordX;
 		
-		int _z = nextChordZ;
+		int labelZ = nextChordZ;
 		
 		// The label is clamped to x -80..62 and z -36..46 so it stays readable even when the spawn
 		// point lies off screen.
-		if(_x < -80) _x = -80;
-		if(_x > 62) _x = 62;
+		if(labelX < -80) labelX = -80;
+		if(labelX > 62) labelX = 62;
 		
-		if(_z < -36) _z = -36;
-		if(_z > 46) _z = 46;
+		if(labelZ < -36) labelZ = -36;
+		if(labelZ > 46) labelZ = 46;
 		
 		Vector3 textPos = textNextChord.transform.position;
-		textPos.x = _x;
-		textPos.z = _z;
+		textPos.x = labelX;
+		textPos.z = labelZ;
 		textNextChord.transform.position = textPos;
 		
 		// turn the box off and set it into position
@@ -319,11 +319,11 @@ public class asteroidScript : MonoBehaviour {
 		
 		// Picks one of four asteroid skins: Random.Range(0,4) gives 0 to 3, times 0.25 gives the
 		// horizontal offset.
-		float b = Random.Range(0, 4) * 0.25f;
+		float skinOffset = Random.Range(0, 4) * 0.25f;
 		
 		// now randomise the texture!
 		myQuad.renderer.material = myAsteroidMaterial;
-		myQuad.renderer.material.SetTextureOffset("_MainTex", new Vector2(b, 0));
+		myQuad.renderer.material.SetTextureOffset("_MainTex", new Vector2(skinOffset, 0));
 		
 		
 	}
