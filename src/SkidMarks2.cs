@@ -51,7 +51,7 @@ public class SkidMarks2 : MonoBehaviour {
 		}
 		else if ((Mathf.Abs(lateralHit.sidewaysSlip ))<=0.75f)
 		{
-				myParticles.emissionRate = 00f; 		
+				myParticles.emissionRate = 0f; 		
 		}
 	}
 }
